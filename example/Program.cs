@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using Talrilia.BrabeLor;
 using Talrilia.BrabeLor.Session;
 
 namespace Talrilia.BrabeLor.Example

@@ -128,15 +128,16 @@ namespace Talrilia.BrabeLor.Tests
 		[Fact]
 		public void ImageRoundTripsThroughBase64()
 		{
+			Color colour = Color.FromArgb(255, 200, 10, 30);
 			using (Bitmap bitmap = new Bitmap(2, 2))
 			{
-				bitmap.SetPixel(1, 0, Color.FromArgb(255, 200, 10, 30));
+				bitmap.SetPixel(1, 0, colour);
 
 				string base64 = StringSupport.ImageToBase64(bitmap, ImageFormat.Png);
 				using (Bitmap image = (Bitmap)StringSupport.Base64ToImage(base64))
 				{
 					Assert.Equal(2, image.Width);
-					Assert.Equal(Color.FromArgb(255, 200, 10, 30).ToArgb(), image.GetPixel(1, 0).ToArgb());
+					Assert.Equal(colour.ToArgb(), image.GetPixel(1, 0).ToArgb());
 				}
 			}
 		}
