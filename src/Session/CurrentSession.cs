@@ -22,6 +22,10 @@ namespace Talrilia.BrabeLor.Session
 		/// </summary>
 		private static string               _applicationSettingsFolder = Environment.CurrentDirectory;
 		private static SessionProperties    _sessionProperties         = new SessionProperties();
+		/// <summary>
+		/// Kept for the whole process, so the handle it owns stays open while callers use it.
+		/// </summary>
+		private static Process              _executingProcess          = System.Diagnostics.Process.GetCurrentProcess();
 
 		#endregion
 
@@ -102,9 +106,9 @@ namespace Talrilia.BrabeLor.Session
         /// </summary>
         public static IntPtr ExecutingProcessHandle  
 		{
-			// Looks the process up again by id and returns the handle of that second Process
-			// object.
-			get { return System.Diagnostics.Process.GetProcessById(CurrentSession.ExecutingProcessId).Handle; }
+			// The handle of the Process object the session keeps, so it is not closed when a
+			// discarded object is collected.
+			get { return _executingProcess.Handle; }
 		}
 
 		/// <summary>
