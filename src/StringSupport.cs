@@ -181,13 +181,13 @@ namespace Talrilia.BrabeLor
 				image.Save(ms, imageFormat);
 
 				//convert the memory stream to an array
-				var residualBytes    = ms.ToArray();
+				var imageBytes = ms.ToArray();
 
 				//convert the byte array to base 64
-				var residualBase64String = Convert.ToBase64String(residualBytes);
+				var base64String = Convert.ToBase64String(imageBytes);
 
 				//return the string to the caller
-				return residualBase64String;
+				return base64String;
 			}
 		}
 
