@@ -27,7 +27,7 @@ namespace Talrilia.BrabeLor
 		/// <summary>
 		/// Gets the value of the identified argument.  For example: if args
 		/// contains text:  "option1 value1 option2 value2" and the 
-		/// argument → "option2" then the function will return "value2."
+		/// argument is "option2" then the function will return "value2."
 		/// </summary>
 		public static string GetArgumentValue(string[] args, string argument)
 		{
